@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.ImageEffects
+{
+	/// <summary>
+	/// Values follow member order; reordering changes saved settings.
+	/// </summary>
+	public enum TweakMode34
+	{
+		Basic,
+		Complex
+	}
+}
