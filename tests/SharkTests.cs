@@ -26,7 +26,7 @@ public class SharkTests : EngineTest
 	}
 
 	[Fact]
-	public void Upside_down_shark_rolls_upright_either_way ()
+	public void Upside_down_shark_rolls_upright_the_short_way ()
 	{
 		foreach (float roll in new[] { 150f, 210f }) {
 			GameObject shark = Shark ();
@@ -34,6 +34,8 @@ public class SharkTests : EngineTest
 			SharkChaseAttackScript chase = shark.AddComponent<SharkChaseAttackScript> ();
 			chase.chaseTarget = Obj ("diver");
 			chase.chaseTarget.transform.position = shark.transform.forward * 100;
+			Engine.Run (0.5f);
+			Assert.True (System.Math.Abs (shark.transform.eulerAngles.z - 180) > 60);
 			Engine.Run (6);
 			Assert.True (shark.transform.up.y > 0.99f);
 		}
