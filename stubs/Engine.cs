@@ -76,7 +76,7 @@ namespace UnityEngine
 				c.started = true;
 				c.SendMessage ("Start", null);
 			}
-			Run (live, "FixedUpdate");
+			Send (live, "FixedUpdate");
 			foreach (Rigidbody body in live.OfType<Rigidbody> ())
 				body.transform.position += body.velocity * frameTime;
 			time += frameTime;
@@ -88,12 +88,12 @@ namespace UnityEngine
 				if (!t.target.destroyed)
 					t.target.SendMessage (t.method, null);
 			}
-			Run (live, "Update");
-			Run (live, "LateUpdate");
+			Send (live, "Update");
+			Send (live, "LateUpdate");
 			Input.down.Clear ();
 		}
 
-		static void Run (List<Component> live, string message)
+		static void Send (List<Component> live, string message)
 		{
 			foreach (Component c in live)
 				c.SendMessage (message, null);
