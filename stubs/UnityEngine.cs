@@ -130,13 +130,11 @@ namespace UnityEngine
 			return gameObject.GetComponent<T> ();
 		}
 
-		internal bool SendMessage (string methodName, object value)
+		internal void SendMessage (string methodName, object value)
 		{
 			MethodInfo m = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m == null || destroyed)
-				return false;
-			m.Invoke (this, m.GetParameters ().Length == 0 ? null : new[] { value });
-			return true;
+			if (m != null && !destroyed)
+				m.Invoke (this, m.GetParameters ().Length == 0 ? null : new[] { value });
 		}
 	}
 
