@@ -114,10 +114,12 @@ public class Stage
 
 	void Touch (GameObject a, GameObject b, float reach)
 	{
-		bool near = a && b && a.activeInHierarchy && b.activeInHierarchy && Vector3.Distance (a.transform.position, b.transform.position) <= reach;
+		// An object that is hidden or gone leaves no contact behind, and gets no exit.
+		bool there = a && b && a.activeInHierarchy && b.activeInHierarchy;
+		bool near = there && Vector3.Distance (a.transform.position, b.transform.position) <= reach;
 		if (near && touching.Add ((a, b)))
 			Engine.Enter (a, b);
-		else if (!near && touching.Remove ((a, b)) && a && b && a.activeInHierarchy && b.activeInHierarchy)
+		else if (!near && touching.Remove ((a, b)) && there)
 			Engine.Exit (a, b);
 	}
 

@@ -16,6 +16,15 @@ public class StageTests : EngineTest
 		return Object.FindObjectsOfType (typeof (slendrinaeffect)).Select (c => ((Component)c).gameObject).Single ();
 	}
 
+	static cicha Scream ()
+	{
+		cicha scream = Obj ("scream spot").AddComponent<cicha> ();
+		scream.coverjerit = Obj ("cover");
+		scream.coverjerit.SetActive (false);
+		scream.jerit = scream.coverjerit.AddComponent<AudioSource> ();
+		return scream;
+	}
+
 	float Alpha { get { return s.scare.imAlma.GetComponent<CanvasRenderer> ().GetAlpha (); } }
 
 	void StepUntilScared ()
@@ -144,10 +153,8 @@ public class StageTests : EngineTest
 	[Fact]
 	public void Colliders_with_other_tags_do_nothing ()
 	{
-		GameObject spot = Obj ("scream spot");
-		cicha scream = spot.AddComponent<cicha> ();
-		scream.coverjerit = Obj ("cover");
-		scream.coverjerit.SetActive (false);
+		cicha scream = Scream ();
+		GameObject spot = scream.gameObject;
 		s.Step ();
 		GameObject rock = Obj ("rock", "enemy");
 		foreach (GameObject target in new[] { s.enemy, s.fire, s.player, s.look, spot })
@@ -162,14 +169,10 @@ public class StageTests : EngineTest
 	{
 		foreach (bool stage1 in new[] { true, false }) {
 			Engine.Reset (3);
-			GameObject spot = Obj ("scream spot");
-			cicha scream = spot.AddComponent<cicha> ();
-			scream.coverjerit = Obj ("cover");
-			scream.coverjerit.SetActive (false);
-			scream.jerit = scream.coverjerit.AddComponent<AudioSource> ();
+			cicha scream = Scream ();
 			scream.stage1 = stage1;
 			Engine.Frame ();
-			Engine.Enter (Obj ("Player", "Player"), spot);
+			Engine.Enter (Obj ("Player", "Player"), scream.gameObject);
 			Assert.True (scream.coverjerit.activeSelf && scream.jerit.isPlaying);
 			Engine.Run (2.9f);
 			Assert.Empty (Engine.log.Where (l => l.StartsWith ("LoadLevel")));
