@@ -81,12 +81,12 @@ namespace UnityEngine
 				body.transform.position += body.velocity * frameTime;
 			time += frameTime;
 			foreach (Timer t in timers.Where (t => t.due <= time + 1e-6).ToList ()) {
-				if (t.repeat > 0)
+				// A destroyed script's timers end with it.
+				if (t.repeat > 0 && !t.target.destroyed)
 					t.due += t.repeat;
 				else
 					timers.Remove (t);
-				if (!t.target.destroyed)
-					t.target.SendMessage (t.method, null);
+				t.target.SendMessage (t.method, null);
 			}
 			Send (live, "Update");
 			Send (live, "LateUpdate");
