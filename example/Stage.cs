@@ -107,9 +107,15 @@ public class Stage
 		foreach (Rigidbody thrown in Object.FindObjectsOfType (typeof (Rigidbody)))
 			foreach (GameObject target in new[] { fire, enemy })
 				Touch (thrown.gameObject, target, 1);
-		creature = Object.FindObjectsOfType (typeof (slendrinaeffect)).Select (c => ((Component)c).gameObject).FirstOrDefault ();
+		creature = Creatures ().FirstOrDefault ();
 		if (creature)
 			Touch (look, creature, 3);
+	}
+
+	/// <summary>The creatures spawned into the scene.</summary>
+	public static IEnumerable<GameObject> Creatures ()
+	{
+		return Object.FindObjectsOfType (typeof (slendrinaeffect)).Select (c => ((Component)c).gameObject);
 	}
 
 	void Touch (GameObject a, GameObject b, float reach)

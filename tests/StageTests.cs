@@ -11,11 +11,6 @@ public class StageTests : EngineTest
 		s = new Stage ();
 	}
 
-	static GameObject Creature ()
-	{
-		return Object.FindObjectsOfType (typeof (slendrinaeffect)).Select (c => ((Component)c).gameObject).Single ();
-	}
-
 	static cicha Scream ()
 	{
 		cicha scream = Obj ("scream spot").AddComponent<cicha> ();
@@ -185,10 +180,10 @@ public class StageTests : EngineTest
 	public void Creature_spawns_and_stalks_the_player_one_at_a_time ()
 	{
 		s.Step ();
-		GameObject creature = Creature ();
+		GameObject creature = Stage.Creatures ().Single ();
 		Assert.Equal (new Vector3 (0, 0, -60), creature.transform.position);
 		Engine.Run (4);
-		Assert.Same (creature, Creature ());
+		Assert.Same (creature, Stage.Creatures ().Single ());
 		Assert.InRange (Vector3.Distance (creature.transform.position, s.player.transform.position), 1.5f, 2.01f);
 	}
 
@@ -222,7 +217,7 @@ public class StageTests : EngineTest
 		Engine.Frame ();
 		Engine.Frame ();
 		Assert.True (Alpha < alpha);
-		Assert.NotSame (creature, Creature ());
+		Assert.NotSame (creature, Stage.Creatures ().Single ());
 	}
 
 	[Fact]
