@@ -12,7 +12,7 @@ public class SharkUserController : MonoBehaviour {
 		sharkCharacter = GetComponent<SharkCharacter>();
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		// action trigger
 		if(Input.GetKeyDown(KeyCode.H)) {
 			sharkCharacter.Hit ();
@@ -55,8 +55,8 @@ public class SharkUserController : MonoBehaviour {
 
 		//movement controll
 		if(Input.GetKey(KeyCode.U)) {
-			// Lerp by deltaTime eases toward the target; with a 0.02 s step each call closes 2% of
-			// the remaining gap.
+			// Lerp by deltaTime eases toward the target; each frame closes deltaTime's share of the
+			// remaining gap (2% in a 0.02 s frame).
 			sharkCharacter.upDownAccerelation = Mathf.Lerp(sharkCharacter.upDownAccerelation, 1, Time.deltaTime);
 		} else if(Input.GetKey (KeyCode.N)) {
 			sharkCharacter.upDownAccerelation = Mathf.Lerp(sharkCharacter.upDownAccerelation, -1, Time.deltaTime);

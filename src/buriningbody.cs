@@ -23,11 +23,11 @@ public class buriningbody : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Each collider tagged "obor" costs one hp. At zero the death path runs, otherwise the hurt
-	/// reaction.
+	/// While it lives, each collider tagged "obor" costs one hp. At zero the death path runs,
+	/// otherwise the hurt reaction.
 	/// </summary>
 	void OnTriggerEnter (Collider other){
-		if (other.tag == "obor") {
+		if (other.tag == "obor" && hp > 0) {
 			hp = hp - 1;
 			if (hp <= 0) {
 				anim.SetTrigger("death");

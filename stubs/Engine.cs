@@ -67,8 +67,9 @@ namespace UnityEngine
 			b.SendMessage (message, ca);
 		}
 
-		/// <summary>One frame: Start where due, FixedUpdate, rigidbodies move, Invoke timers, Update, LateUpdate.</summary>
-		public static void Frame ()
+		/// <summary>One frame: Start where due, FixedUpdate, rigidbodies move, Invoke timers, Update, LateUpdate.
+		/// The physics steps once a frame, or as often as fixedSteps says (0 in a short frame, more in a long one).</summary>
+		public static void Frame (int fixedSteps = 1)
 		{
 			List<Component> live = scene.Where (go => go.activeInHierarchy).SelectMany (go => go.components)
 				.Where (c => !(c is Behaviour b) || b.enabled).ToList ();
@@ -76,9 +77,11 @@ namespace UnityEngine
 				c.started = true;
 				c.SendMessage ("Start", null);
 			}
-			Send (live, "FixedUpdate");
-			foreach (Rigidbody body in live.OfType<Rigidbody> ())
-				body.transform.position += body.velocity * frameTime;
+			for (int step = 0; step < fixedSteps; step++) {
+				Send (live, "FixedUpdate");
+				foreach (Rigidbody body in live.OfType<Rigidbody> ())
+					body.transform.position += body.velocity * frameTime;
+			}
 			time += frameTime;
 			foreach (Timer t in timers.Where (t => t.due <= time + 1e-6).ToList ()) {
 				// A destroyed script's timers end with it.

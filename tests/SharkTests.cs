@@ -53,6 +53,13 @@ public class SharkTests : EngineTest
 			Engine.Frame ();
 			Assert.Equal ("shark animator: " + actions[i], Engine.log[i]);
 		}
+		// A key pressed in a frame with no physics step, or with two, acts once.
+		foreach (int steps in new[] { 0, 2 }) {
+			int before = Engine.log.Count;
+			Engine.Press ("h");
+			Engine.Frame (steps);
+			Assert.Equal (new[] { "shark animator: Hit" }, Engine.log.GetRange (before, Engine.log.Count - before));
+		}
 		Vector3 start = shark.transform.position;
 		Engine.Axis ("Vertical", 1);
 		Engine.Axis ("Horizontal", 1);
