@@ -12,8 +12,7 @@ public class tembakobor : MonoBehaviour {
 	}
 	public void tembakkan(){
 		// Thrown torch is a new instance pushed forward with force 600; the held one is hidden.
-		GameObject temobor=(GameObject)Instantiate (obor,transform.position,Quaternion.identity);
-		temobor.GetComponent<Rigidbody> ().AddForce (transform.forward * 600);
+		Instantiate (obor,transform.position,Quaternion.identity).GetComponent<Rigidbody> ().AddForce (transform.forward * 600);
 		oborditangan.gameObject.SetActive (false);
 	}
 	/// <summary>
