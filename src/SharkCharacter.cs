@@ -8,14 +8,14 @@ public class SharkCharacter : MonoBehaviour {
 	public float forwardSpeed = 1f;
 	public float turnSpeed = 60f;
 	Animator sharkAnimator;
-	bool isLived = true;
+	bool isAlive = true;
 
 	void Start () {
 		sharkAnimator = GetComponent<Animator> ();
 	}
 
 	void FixedUpdate () {
-		if (!isLived) {
+		if (!isAlive) {
 			return;
 		}
 		// Positive values turn toward transform.right, pitch toward transform.up and raise the right side.
@@ -24,7 +24,7 @@ public class SharkCharacter : MonoBehaviour {
 	}
 
 	void action (string trigger) {
-		if (isLived) {
+		if (isAlive) {
 			sharkAnimator.SetTrigger (trigger);
 		}
 	}
@@ -40,11 +40,11 @@ public class SharkCharacter : MonoBehaviour {
 
 	public void Death () {
 		action ("Death");
-		isLived = false;
+		isAlive = false;
 	}
 
 	public void Rebirth () {
-		isLived = true;
+		isAlive = true;
 		action ("Rebirth");
 	}
 }

@@ -5,7 +5,7 @@ public class tembakobor : MonoBehaviour {
 	public GameObject oborditangan;
 	public GameObject tombolGrab;
 	public GameObject tombolTembak;
-	GameObject oboryangdialmbil;
+	GameObject oboryangdiambil;
 	// Use this for initialization
 	void Start () {
 	
@@ -16,24 +16,24 @@ public class tembakobor : MonoBehaviour {
 		oborditangan.gameObject.SetActive (false);
 	}
 	/// <summary>
-	/// Needs a torch in range: oboryangdialmbil is set on entering one and cleared on leaving.
+	/// Needs a torch in range: oboryangdiambil is set on entering one and cleared on leaving.
 	/// </summary>
 	public void ambilobor(){
 		oborditangan.gameObject.SetActive (true);
 		tombolGrab.gameObject.SetActive (false);
-		oboryangdialmbil.gameObject.SetActive (false);
+		oboryangdiambil.gameObject.SetActive (false);
 	}
 	void OnTriggerEnter(Collider other){
 		// Grab is offered only while the hand is empty.
 		if (other.tag == "obor"&&oborditangan.active==false) {
 			tombolGrab.SetActive(true);
-			oboryangdialmbil=other.gameObject;
+			oboryangdiambil=other.gameObject;
 		}
 	}
 	void OnTriggerExit(Collider other){
 		if (other.tag == "obor"){
 			tombolGrab.SetActive(false);
-			oboryangdialmbil=null;
+			oboryangdiambil=null;
 		}
 	}
 	// Update is called once per frame

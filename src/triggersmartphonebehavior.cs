@@ -46,9 +46,9 @@ public class triggersmartphonebehavior : MonoBehaviour {
 			// Egg state is saved per nomor, so found eggs persist between sessions.
 			PlayerPrefs.SetInt("isistatus"+egg.GetComponent<eggbehavior>().nomor,1);
 			PlayerPrefs.Save();
-			int xijumegg=endog.jumlahendog();
-			if(xijumegg>=4&&xijumegg%4==0){ads.ads1();}
-			terrorsurprise.text="Surprise Egg :"+xijumegg+"/30";
+			int jumlahegg=endog.jumlahendog();
+			if(jumlahegg>=4&&jumlahegg%4==0){ads.ads1();}
+			terrorsurprise.text="Surprise Egg :"+jumlahegg+"/30";
 			Invoke("nullifytextsurprise",4);
 			egg.SetActive(false);
 			egg=null;
