@@ -15,7 +15,7 @@ public class buriningbody : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		hpdisplay.text = string.Empty + hp + "/8";
+		hpdisplay.text = hp + "/8";
 	}
 	void ads1(){
 		if (Advertisement.IsReady()) {

@@ -57,8 +57,8 @@ public class triggersmartphonebehavior : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		objfound.text = string.Empty+phonegrabbed+"/" + needamount;
-		timeleft.text = string.Empty+time + " seconds";
+		objfound.text = phonegrabbed+"/" + needamount;
+		timeleft.text = time + " seconds";
 	}
 	void OnTriggerEnter(Collider other){
 		if (other.tag == "smartphone") {
